@@ -21,14 +21,14 @@ namespace XmlSorter
 
                 var writer = XmlWriter.Create(output);
 
-                var argsTransform = new XslCompiledTransform(enableDebug: true);
+                var xslTransform = new XslCompiledTransform(enableDebug: true);
 
                 // Relative path, resolved against the working folder, not the executable's.
-                argsTransform.Load("Sorter.xslt");
+                xslTransform.Load("Sorter.xslt");
 
                 var filename = args[0];
 
-                argsTransform.Transform(filename, writer);
+                xslTransform.Transform(filename, writer);
                 // Closing flushes buffered output into the StringBuilder; reading it earlier could
                 // give truncated XML.
                 writer.Close();
